@@ -120,7 +120,7 @@ namespace Luminar.Styles.Helpers
             frameworkElement.SetValue(IconPathStylePressedProperty, style);
         }
 
-        public static Style GetIconPathStylEdited(FrameworkElement frameworkElement)
+        public static Style GetIconPathStyleEdited(FrameworkElement frameworkElement)
         {
             return (Style)frameworkElement.GetValue(IconPathStyleEditedProperty);
         }
