@@ -308,7 +308,7 @@ namespace Luminar.Styles.UserControls
             PopupMenuList = items;
         }
 
-        protected virtual void Brush(object a)
+        protected virtual void Brush(object parameter)
         {
             // The layer is selected through the bound command before the mode switch; with no
             // command bound only the mode changes.
@@ -316,26 +316,26 @@ namespace Luminar.Styles.UserControls
             MaskModesManager.Instance.NavigateToMode(NavigationToViewEnum.BrushSimpleMode);
         }
 
-        protected virtual void Gradient(object a)
+        protected virtual void Gradient(object parameter)
         {
             ChangeSelectCommand?.Execute(DataContext);
             MaskModesManager.Instance.NavigateToMode(NavigationToViewEnum.GradientSimpleMode);
         }
 
-        protected virtual void Radial(object a)
+        protected virtual void Radial(object parameter)
         {
             ChangeSelectCommand?.Execute(DataContext);
             MaskModesManager.Instance.NavigateToMode(NavigationToViewEnum.RadialSimpleMode);
         }
 
-        private void Luminosity(object a)
+        private void Luminosity(object parameter)
         {
             ChangeSelectCommand?.Execute(DataContext);
             // Applied straight to this control's layer ID rather than through a mode navigation.
             MaskModesManager.Instance.SetLuminosityMask(IdLayout);
         }
 
-        private void ChangeSelect(object a)
+        private void ChangeSelect(object dataContext)
         {
             ChangeSelectCommand?.Execute(DataContext);
             MaskModesManager.Instance.NavigateToActualMode();
